@@ -1,0 +1,15 @@
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Gender information for publisher provided targeting.
+    /// </summary>
+    public enum Gender
+    {
+        /// <summary>
+        /// Unknown is 0, so a default Gender reads as Unknown.
+        /// </summary>
+        Unknown = 0,
+        Male = 1,
+        Female = 2
+    }
+}
