@@ -84,17 +84,20 @@ public class GameCompleteScript : MonoBehaviour {
 
 		timer.SetActive (false);
 
-		// Score is 3 points per elapsed-looking second plus (180 minus that total), using min and
-		// secnd, which this method never sets; they hold whatever LevelFail or TimeUp last stored,
-		// or 0. With min 1 and secnd 30: 90*3 + 90 = 360.
+		secnd = (int)time.sec;
+
+		min = time.min;
+
+		// Score is 3 points per second left plus (180 minus that total). With min 1 and secnd 30:
+		// 90*3 + 90 = 360.
 		scre = ((min * 60) + secnd) * 3 + (180 - ((min * 60) + secnd));
 	
 		// done keeps a second call in the same scene from unlocking another level or advancing
 		// LevelNo twice.
 		if (done == false) {
 			
-			// The check allows a stored value of 10 through, so UnLockedLevels can reach 11.
-			if(	PlayerPrefs.GetInt("UnLockedLevels")<=10)
+			// UnLockedLevels stops at 10, the last level.
+			if(	PlayerPrefs.GetInt("UnLockedLevels")<10)
 			{
 				int tp= PlayerPrefs.GetInt("UnLockedLevels")+1;
 				
@@ -111,9 +114,9 @@ public class GameCompleteScript : MonoBehaviour {
 
 			Debug.Log ("playerpref value in gamecomplete : " + PlayerPrefs.GetInt ("LevelNo"));
 						
-			// LevelNo is advanced here so that reloading the scene starts the next level; at 10 it
-			// becomes 11.
-			if (PlayerPrefs.GetInt ("LevelNo") <= 10) {
+			// LevelNo is advanced here so that reloading the scene starts the next level; it stops
+			// at 10.
+			if (PlayerPrefs.GetInt ("LevelNo") < 10) {
 								
 				int valu = PlayerPrefs.GetInt ("LevelNo") + 1;
 				

@@ -15,8 +15,8 @@ public class GameController : MonoBehaviour {
 	public GameObject liftFromStation;
 	public GameObject horn;
 	/// <summary>
-	/// Gear state cycles 1 to 2 to 3 to 0; each button acts only from one state, so presses out of
-	/// order do nothing.
+	/// Gear state cycles 1 to 2 to 3 and back to 1; each button acts only from one state, so presses
+	/// out of order do nothing.
 	/// </summary>
 	private int gearno = 1;
 
@@ -42,13 +42,12 @@ public class GameController : MonoBehaviour {
 	{
 		sound1.playClickSound ();
 
-		// From 3 the state drops to 0, which none of the three buttons accepts, so gear changes
-		// stop after this.
+		// From 3 the state returns to 1, so the gears cycle.
 		if (gearno == 3) {
 			gearup.SetActive(false);
 			geardown.SetActive(true);
 			gearNeutral.SetActive(false);
-			gearno=0;
+			gearno=1;
 		}
 	}
 
@@ -82,7 +81,7 @@ public class GameController : MonoBehaviour {
 
 	 public void ApplyBreak()
 	{
-
+		BikeScript.BikeBrake(true);
 	}
 
 
@@ -90,7 +89,7 @@ public class GameController : MonoBehaviour {
 	
 	 public void RemoveBreak()
 	{
-
+		BikeScript.BikeBrake(false);
 	}
 
 
@@ -98,28 +97,24 @@ public class GameController : MonoBehaviour {
 	
 	 public void ReverseStart()
 	{
-		
-
+		BikeScript.accel = -1;
 	}
 	
 	 public void ReverseStop()
 	{
-		
-
+		BikeScript.accel = 0;
 	}
 	
 
 	
 	 public void AccelerationStart()
 	{
-		
-
+		BikeScript.accel = 1;
 	}
 	
 	 public void AccelerationStop()
 	{
-		
-
+		BikeScript.accel = 0;
 	}
 
 

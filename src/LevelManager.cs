@@ -75,7 +75,9 @@ public class LevelManager : MonoBehaviour {
 			StartCoroutine(DisableGo());			
 		}
 
-		StartCoroutine (StartCountMethod ());
+		if (strtcount < 3) {
+			StartCoroutine (StartCountMethod ());
+		}
 
 	}
 
@@ -276,6 +278,8 @@ public class LevelManager : MonoBehaviour {
 		Debug.Log ("play animation of dialoge");
 	
 		objectivedialoge.GetComponent<Animation> ().Play ("dialogeAnimation");
+
+		StartCoroutine (StartCountMethod ());
 	}
 
 

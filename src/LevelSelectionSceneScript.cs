@@ -44,6 +44,7 @@ public class LevelSelectionSceneScript : MonoBehaviour
         {
             PlayerPrefs.SetInt("UnLockedLevels", 1);
         }
+        unlockedLevels = PlayerPrefs.GetInt("UnLockedLevels");
         LevelLockDisplay();
     }
 
@@ -82,8 +83,7 @@ public class LevelSelectionSceneScript : MonoBehaviour
 
     }
     /// <summary>
-    /// temp is a zero-based picture index. Picture 0 is level 1 and scene 2, so level n loads build
-    /// index n + 1.
+    /// temp is a zero-based picture index: picture 0 is level 1. The race is the next build index.
     /// </summary>
     public void CheckLevelLocked(int temp)
     {
@@ -96,7 +96,7 @@ public class LevelSelectionSceneScript : MonoBehaviour
             // Writes the prefs to disk before the scene changes.
             PlayerPrefs.Save();
             loading.SetActive(true);
-            Application.LoadLevel(temp + 2);
+            Application.LoadLevel(Application.loadedLevel + 1);
         }
         else
         {

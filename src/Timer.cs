@@ -60,13 +60,12 @@ public class Timer : MonoBehaviour {
 		
 
 		
-		// Once the whole-second part reaches 0, a minute is borrowed and sec resets to 59, so 1:00
-		// is shown as 0:59.
-		if ((int)sec == 0 && min > 0) {
+		// Once sec runs below 0, a minute is borrowed and carried as 60 seconds.
+		if (sec < 0 && min > 0) {
 			
 			min = min - 1;
 			
-			sec = 59;
+			sec = sec + 60;
 			
 		}
 		

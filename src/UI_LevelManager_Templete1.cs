@@ -96,7 +96,7 @@ public class UI_LevelManager_Templete1 : MonoBehaviour
     public void OnPlay()
     {
         Debug.Log("on Play is called && loading level :" + PlayerPrefs.GetInt("LevelNo", 0));
-
+        Application.LoadLevel(2);
 
     }
 

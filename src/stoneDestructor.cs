@@ -25,7 +25,7 @@ public class stoneDestructor : MonoBehaviour
         if (coll.gameObject.tag == "bullet")
         {
             //only if collision is with bullet
-
+            StartCoroutine(SplitMesh());
         }
     }
 
