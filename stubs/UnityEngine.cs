@@ -14,7 +14,7 @@ namespace UnityEngine
 	{
 		public static readonly List<System.Action> Scenes = new List<System.Action>();
 		public static readonly List<GameObject> Objects = new List<GameObject>();
-		public static float Step = 0.02f;
+		const float Step = 0.02f;
 		internal static readonly List<Coroutine> routines = new List<Coroutine>();
 		internal static readonly List<(Object obj, float at)> doomed = new List<(Object, float)>();
 		internal static int frame, nextLevel = -1;
