@@ -62,7 +62,7 @@ public class LevelSelectionSceneScript : MonoBehaviour
                     if (hit.collider.gameObject == LevelPictures[i].gameObject && !IsShowLevelLockDialogue)
                     {
 
-                        CheckLevelLocked(i); ;
+                        CheckLevelLocked(i);
                     }
                 }
 
@@ -83,16 +83,16 @@ public class LevelSelectionSceneScript : MonoBehaviour
 
     }
     /// <summary>
-    /// temp is a zero-based picture index: picture 0 is level 1. The race is the next build index.
+    /// pictureIndex is zero-based: picture 0 is level 1. The race is the next build index.
     /// </summary>
-    public void CheckLevelLocked(int temp)
+    public void CheckLevelLocked(int pictureIndex)
     {
 
         Debug.Log(unlockedLevels);
         GetComponent<AudioSource>().PlayOneShot(sound_touch);
-        if (temp < unlockedLevels)
+        if (pictureIndex < unlockedLevels)
         {
-            PlayerPrefs.SetInt("LevelNo", temp + 1);
+            PlayerPrefs.SetInt("LevelNo", pictureIndex + 1);
             // Writes the prefs to disk before the scene changes.
             PlayerPrefs.Save();
             loading.SetActive(true);
@@ -101,7 +101,7 @@ public class LevelSelectionSceneScript : MonoBehaviour
         else
         {
 
-            Debug.Log(temp);
+            Debug.Log(pictureIndex);
 
         }
 
@@ -114,7 +114,7 @@ public class LevelSelectionSceneScript : MonoBehaviour
 
         // Shows a lock on every level from UnLockedLevels up to index 9; with 3 unlocked, Locks[3]
         // to Locks[9] appear. Locks needs at least 10 entries.
-        for (int i = PlayerPrefs.GetInt("UnLockedLevels"); i < 10; i++)
+        for (int i = PlayerPrefs.GetInt("UnLockedLevels"); i < totalLevels; i++)
         {
 
 
