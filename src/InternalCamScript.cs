@@ -13,7 +13,7 @@ public class InternalCamScript : MonoBehaviour {
 	
 	public SoundManager sound1;
 
-	GameObject temp;
+	GameObject activeVehicle;
 
 	public static int camNum = 1; 
 
@@ -34,11 +34,11 @@ public class InternalCamScript : MonoBehaviour {
 		// Trucks.
 		if (GameObject.FindGameObjectWithTag ("Maincar") && !GameObject.FindGameObjectWithTag ("Maincar").GetComponent<Rigidbody>().isKinematic) {
 					
-					temp = GameObject.FindGameObjectWithTag("Maincar");
+					activeVehicle = GameObject.FindGameObjectWithTag("Maincar");
 
 				} else {
 					
-					temp = GameObject.FindGameObjectWithTag("Trucks");
+					activeVehicle = GameObject.FindGameObjectWithTag("Trucks");
 				}
 		
 

@@ -252,25 +252,25 @@ public class LevelManager : MonoBehaviour {
 
 	}
 
-	Image Sp;
+	Image levelNameImage;
 
 	void MoveTheLevelNumber()
 	{
         Debug.Log("level number move");
 
-		Sp = GameObject.Find ("Names").GetComponent<Image> ();
+		levelNameImage = GameObject.Find ("Names").GetComponent<Image> ();
 
 		Sprite newSprite =(Sprite) Resources.Load("Names/l" + PlayerPrefs.GetInt("LevelNo"),typeof(Sprite));
 
-		Sp.sprite = newSprite;
+		levelNameImage.sprite = newSprite;
 
-		iTween.MoveTo (Sp.gameObject, iTween.Hash("x", 7.06f, "time",2.5f,"islocal",true,"oncomplete","MoveBack","oncompletetarget",transform.gameObject));
+		iTween.MoveTo (levelNameImage.gameObject, iTween.Hash("x", 7.06f, "time",2.5f,"islocal",true,"oncomplete","MoveBack","oncompletetarget",transform.gameObject));
 
 	}
 
 	void MoveBack()
 	{
-		iTween.MoveTo (Sp.gameObject, iTween.Hash("x", -800.9f, "time",1.5f,"islocal",true,"oncomplete","PlayObjectiveDialoge","oncompletetarget",transform.gameObject));
+		iTween.MoveTo (levelNameImage.gameObject, iTween.Hash("x", -800.9f, "time",1.5f,"islocal",true,"oncomplete","PlayObjectiveDialoge","oncompletetarget",transform.gameObject));
 	}
 
 	void PlayObjectiveDialoge()

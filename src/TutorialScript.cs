@@ -77,12 +77,12 @@ public class TutorialScript : MonoBehaviour
     /// WaitForSeconds counts scaled time. At timeScale 0.5 the 6.5 s wait lasts 13 real seconds.
     /// The dialogue then stays up for 2 scaled seconds before everything is restored.
     /// </summary>
-    IEnumerator DisableDialoge(GameObject obj)
+    IEnumerator DisableDialoge(GameObject dialoge)
     {
         yield return new WaitForSeconds(6.5f);
-        obj.SetActive(true);
+        dialoge.SetActive(true);
         yield return new WaitForSeconds(2f);
-        obj.SetActive(false);
+        dialoge.SetActive(false);
         maincam.SetActive(true);
         ResumeVehicle();
         ControlEnable();
@@ -101,14 +101,14 @@ public class TutorialScript : MonoBehaviour
     /// Hands the follow camera to the hint object half a scaled second after the trigger, then
     /// starts the dialogue timer.
     /// </summary>
-    IEnumerator ShowsecondCame(GameObject obj, GameObject obj1)
+    IEnumerator ShowSecondCam(GameObject focus, GameObject dialoge)
     {
         yield return new WaitForSeconds(0.5f);
         maincam.SetActive(false);
 
-        target.target = obj.transform;
+        target.target = focus.transform;
 
-        StartCoroutine(DisableDialoge(obj1));
+        StartCoroutine(DisableDialoge(dialoge));
     }
     void OnTriggerEnter(Collider coll)
     {
@@ -126,7 +126,7 @@ public class TutorialScript : MonoBehaviour
                 PauseVehicle();
 
 
-                StartCoroutine(ShowsecondCame(coin, coinpickDialoge));
+                StartCoroutine(ShowSecondCam(coin, coinpickDialoge));
 
             }
             if (coll.gameObject.tag == "drumtut")
@@ -138,7 +138,7 @@ public class TutorialScript : MonoBehaviour
 
 
                 Time.timeScale = 0.5f;
-                StartCoroutine(ShowsecondCame(drumPos, shootDrumDialoge));
+                StartCoroutine(ShowSecondCam(drumPos, shootDrumDialoge));
             }
 
 
