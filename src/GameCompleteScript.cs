@@ -99,9 +99,7 @@ public class GameCompleteScript : MonoBehaviour {
 			// UnLockedLevels stops at 10, the last level.
 			if(	PlayerPrefs.GetInt("UnLockedLevels")<10)
 			{
-				int tp= PlayerPrefs.GetInt("UnLockedLevels")+1;
-				
-				PlayerPrefs.SetInt("UnLockedLevels",tp);
+				PlayerPrefs.SetInt("UnLockedLevels",PlayerPrefs.GetInt("UnLockedLevels")+1);
 			}
 
 			// setScore also freezes time, so everything after it runs with timeScale at 0.
@@ -118,11 +116,11 @@ public class GameCompleteScript : MonoBehaviour {
 			// at 10.
 			if (PlayerPrefs.GetInt ("LevelNo") < 10) {
 								
-				int valu = PlayerPrefs.GetInt ("LevelNo") + 1;
+				int levelNo = PlayerPrefs.GetInt ("LevelNo") + 1;
 				
-				Debug.Log ("leve; num : " + valu);
+				Debug.Log ("leve; num : " + levelNo);
 									
-				PlayerPrefs.SetInt ("LevelNo", valu);
+				PlayerPrefs.SetInt ("LevelNo", levelNo);
 				
 			}
 

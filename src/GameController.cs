@@ -207,11 +207,11 @@ public class GameController : MonoBehaviour {
 		// with, step it back so restart replays the same level.
 		if (PlayerPrefs.GetInt ("LevelNo") >= 1 && LevelManager.levelnumber != PlayerPrefs.GetInt ("LevelNo")) {
 				
-			int valu = PlayerPrefs.GetInt ("LevelNo") - 1;
+			int levelNo = PlayerPrefs.GetInt ("LevelNo") - 1;
 				
-			Debug.Log ("leve; num : " + valu);
+			Debug.Log ("leve; num : " + levelNo);
 				
-			PlayerPrefs.SetInt ("LevelNo", valu);		
+			PlayerPrefs.SetInt ("LevelNo", levelNo);		
 
 		}
 

@@ -5,11 +5,6 @@ public class SplashScreenScript : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		bool firstTime = true;
-
-		if (firstTime == true) {
-
-		}
 		// Waits 1.5 seconds before leaving the splash screen.
 		Invoke ("replaceScene", 1.5f);
 	}

@@ -83,7 +83,7 @@ public class stoneDestructor : MonoBehaviour
 
                 mesh1.uv = nuvs;
                 //whatever we're creating here, needs to be counter-clockwise or it'll be deleted by the gpu backface culling
-                mesh1.triangles = new int[] { 0, 1, 2, (2), (1), (0) };
+                mesh1.triangles = new int[] { 0, 1, 2, 2, 1, 0 };
 
                 // The number is i / 3 within the current submesh, so names repeat across
                 // submeshes.
