@@ -72,7 +72,7 @@ public class MainMenuScript : MonoBehaviour {
 
 		Debug.Log ("play btn clicked");
 
-		// Scene 1 is the race scene; the level played comes from the stored LevelNo.
+		// Scene 1 is the level select; the race that follows plays the stored LevelNo.
 		Application.LoadLevel (1);
 
 	}
