@@ -28,14 +28,18 @@ public class Timer : MonoBehaviour {
 	{
 		Debug.Log ("second before : " + sec);
 
-		// Adds n seconds, carrying into minutes at 59; sums below 59 leave sec unchanged. With sec
-		// 50 and n 20, min rises by 1 and sec becomes 11.
-		if (sec + n >= 59) {
+		// Adds n seconds, carrying into minutes at 60. With sec 50 and n 20, min rises by 1 and sec
+		// becomes 10.
+		if (sec + n >= 60) {
 
 			min = min + 1;
 
-			sec = n + sec - 59;
+			sec = n + sec - 60;
 				}
+		else
+		{
+			sec = sec + n;
+		}
 
 		Debug.Log ("second after : " + sec);
 	}

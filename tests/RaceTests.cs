@@ -39,6 +39,12 @@ public class RaceTests : SceneTest
 		Assert.Equal("01:00", Get<Text>("Timer").text);
 		Run("wait 1");
 		Assert.Equal("00:59", Get<Text>("Timer").text);
+		timer.sec = 30.5f;
+		Run("send Timer SetTime 5");
+		Assert.Equal("00:35", Get<Text>("Timer").text);
+		Run("send Timer SetTime 30");
+		Assert.Equal("01:05", Get<Text>("Timer").text);
+		timer.min = 0;
 		timer.sec = 1.5f;
 		Run("wait 3");
 		Assert.True(Active("TimeUp"));
